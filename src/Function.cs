@@ -1,0 +1,4 @@
+namespace NumericalData.DifferentialEquations
+{
+    public delegate double Function(double t, double[] yDoubles);
+}

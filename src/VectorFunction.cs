@@ -1,0 +1,4 @@
+namespace NumericalData.DifferentialEquations
+{
+    public delegate Vector VectorFunction(double t, Vector yVector);
+}
