@@ -73,8 +73,7 @@ namespace NumericalData.DifferentialEquations.Data
             if (yValues.Length != Dimensionality)
                 throw new Exception("Values vector has wrong length");
 
-            // Allows a 0.2 margin past the stop so that the overshooting last step and its stages
-            // can still evaluate.
+            // Allows a 0.2 margin past the stop; the solvers' steps end at the stop.
             if (t < TimeIntervalStart || t > TimeIntervalStop + 0.2)
                 throw new Exception("t parameter is out of initial range");
 

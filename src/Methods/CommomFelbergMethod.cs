@@ -19,9 +19,10 @@ namespace NumericalData.DifferentialEquations.Methods
         }
 
         /// <summary>
-        /// Advances one step from yn; it may rewrite h through getNextH, and a negative result from
-        /// getNextH requests a retry.
+        /// Advances one step from (tn, yn), cut so as not to pass TimeIntervalStop, and moves tn by
+        /// the step taken; h becomes getNextH's result, and a negative result requests a retry with
+        /// its absolute value as h.
         /// </summary>
-        public abstract Vector CalculateNext(double tn, Vector yn, ref double h, Func<double, double, Vector, double> getNextH);
+        public abstract Vector CalculateNext(ref double tn, Vector yn, ref double h, Func<double, double, Vector, double> getNextH);
     }
 }

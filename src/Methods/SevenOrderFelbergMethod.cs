@@ -35,11 +35,10 @@ namespace NumericalData.DifferentialEquations.Methods
                 if(worker.CancellationPending)
                     break;
 
-                tn += h;
-                yn = CalculateNext(tn, yn, ref h, getNextHMethod);
+                yn = CalculateNext(ref tn, yn, ref h, getNextHMethod);
                 result.OdeValues.Add(new ODEValue(tn, yn));
-                // Percent of the interval covered; it can exceed 100 on the final overshooting
-                // step. The current h goes along as user state.
+                // Percent of the interval covered, 100 after the last step. The current h goes
+                // along as user state.
                 worker.ReportProgress((int)((tn - _container.TimeIntervalStart)*100/(timeAmount)), h);
             }
 

@@ -22,22 +22,23 @@ namespace NumericalData.DifferentialEquations.Methods
             var tn = _container.TimeIntervalStart;
             var yn = _container.StartValues;
             result.OdeValues.Add(new ODEValue(tn, yn));
-            // The last step can overshoot TimeIntervalStop by up to h; the container allows t up
-            // to 0.2 past the stop.
+            // The last step is cut to end at TimeIntervalStop.
             while (tn < _container.TimeIntervalStop)
             {
-                // tn is moved forward before the step, so stages are evaluated from the new time
-                // rather than from the start of the step.
-                tn += h;
-                yn = CalculateNext(tn, yn, ref h, GetSimpleNextH);
+                yn = CalculateNext(ref tn, yn, ref h, GetSimpleNextH);
                 result.OdeValues.Add(new ODEValue(tn, yn));
             }
 
             return result;
         }
 
-        public override Vector CalculateNext(double tn, Vector yn, ref double h, Func<double, double, Vector, double> getNextH)
+        public override Vector CalculateNext(ref double tn, Vector yn, ref double h, Func<double, double, Vector, double> getNextH)
         {
+            // The step is cut to what is left of the interval; a remainder under 1e-9·h, left by
+            // rounding in the sum tn, is taken into this step.
+            if (tn + h * (1 + 1e-9) > _container.TimeIntervalStop)
+                h = _container.TimeIntervalStop - tn;
+
             var result = yn;
             // Accumulates y + Σ b_i·k_i over all 13 stages.
             for (var i = 1; i <= 13; i++)
@@ -51,10 +52,11 @@ namespace NumericalData.DifferentialEquations.Methods
             // the step is redone from the same yn.
             if(nextH < 0)
             {
-                h = - nextH * h;
-                return CalculateNext(tn, yn, ref h, getNextH);
+                h = - nextH;
+                return CalculateNext(ref tn, yn, ref h, getNextH);
             }
 
+            tn += h;
             h = nextH;
             return result;
         }

@@ -22,9 +22,9 @@ namespace NumericalData.DifferentialEquations.Methods.Felberg.Constants
                     (double) 9/35, 
                     (double)9/280, 
                     (double)9/280, 
-                    (double)41/840, 
                     (double) 0, 
-                    (double) 0
+                    (double)41/840, 
+                    (double)41/840
                 };
         }
     }
