@@ -10,16 +10,16 @@ namespace info.lundin.math
     public static class ExpressionParserExtensions
     {
         /// <summary>
-        /// Evaluates the expression with the variables of values, given as strings; the parser's
-        /// cache of parsed expressions is cleared first, since it keeps the values they were first
-        /// evaluated with.
+        /// Evaluates the expression with the variables of values, given as strings in the current
+        /// culture and handed on as numbers; the parser's cache of parsed expressions is cleared
+        /// first, since it keeps the values they were first evaluated with.
         /// </summary>
         public static double Parse(this ExpressionParser parser, string expression, Hashtable values)
         {
             parser.Expressions.Clear();
             parser.Values.Clear();
             foreach (DictionaryEntry entry in values)
-                parser.Values.Add((string)entry.Key, (string)entry.Value);
+                parser.Values.Add((string)entry.Key, double.Parse((string)entry.Value));
 
             return parser.Parse(expression);
         }

@@ -61,7 +61,8 @@ namespace NumericalData.DifferentialEquations.Methods
 
         /// <summary>
         /// Error estimate is h·Σ(b8_i − b7_i)·k_i, then factor = (Precision/‖err‖)^(1/8); for
-        /// example, Precision/rate = 256 gives a factor of 2.
+        /// example, Precision/rate = 256 gives a factor of 2. A zero estimate, as for y1' = t, keeps
+        /// the step (factor 1).
         /// </summary>
         protected double GetAdaptiveNextH(double prevH, double t, Vector y)
         {
@@ -73,7 +74,7 @@ namespace NumericalData.DifferentialEquations.Methods
             }
 
             var rate = Rates.FrobeniusRate(vect);
-            var result = Math.Pow(Precision / rate, (double) 1 / 8);
+            var result = (rate == 0) ? 1 : Math.Pow(Precision / rate, (double) 1 / 8);
             // A factor below 1 is returned negated so that CalculateNext rejects the step and
             // retries with h·factor.
             return (result < 1) ? -result * prevH : result * prevH;

@@ -2,6 +2,7 @@ namespace NumericalData.DifferentialEquations.Tests.Data
 {
     using System;
     using System.Collections.Generic;
+    using System.Globalization;
     using System.Linq;
     using NumericalData.DifferentialEquations.Data;
     using Xunit;
@@ -15,6 +16,10 @@ namespace NumericalData.DifferentialEquations.Tests.Data
 
             Assert.True(container.SystemIsValid);
             Assert.Equal("valid", container.StateMessage);
+            Assert.Equal(1, container.RightPartsVectorFunction(0.5, new Vector(new[] { 2.0 }))[0], 12);
+
+            // A culture that writes 0.5 as "0,5".
+            CultureInfo.CurrentCulture = new CultureInfo("ru-RU");
             Assert.Equal(1, container.RightPartsVectorFunction(0.5, new Vector(new[] { 2.0 }))[0], 12);
         }
 

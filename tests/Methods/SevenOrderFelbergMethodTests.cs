@@ -52,7 +52,7 @@ namespace NumericalData.DifferentialEquations.Tests.Methods
         }
 
         [Fact]
-        public void AsyncAdaptiveSolveKeepsEveryPointOnTheSolutionAfterARejectedStep()
+        public void AsyncAdaptiveSolveKeepsEveryPointOnTheSolutionAfterARejectedOrAZeroEstimateStep()
         {
             // The first step of 2 is rejected and retried shorter.
             var worker = new BackgroundWorker { WorkerReportsProgress = true };
@@ -61,6 +61,15 @@ namespace NumericalData.DifferentialEquations.Tests.Methods
 
             Assert.Equal(3, answer.OdeValues.Last().T);
             Assert.All(answer, value => Assert.Equal(Math.Exp(-value.T), value.Y[0], 7));
+
+            // Both orders integrate y1' = t exactly, so the first estimate is zero.
+            var steps = new List<object>();
+            worker.ProgressChanged += (sender, e) => steps.Add(e.UserState);
+
+            var exact = Method(new List<string> { "t" }, new List<double> { 0 }, 1).AsyncAdaptiveSolve(0.25, worker, 1e-8);
+
+            Assert.Equal(0.25, steps.First());
+            Assert.Equal(0.5, exact.OdeValues.Last().Y[0], 12);
         }
     }
 }
