@@ -66,18 +66,18 @@ namespace NumericalData.DifferentialEquations.Methods
         /// </summary>
         protected double GetAdaptiveNextH(double prevH, double t, Vector y)
         {
-            var mfc = new EightOrderConstants();
+            var eightOrderConstants = new EightOrderConstants();
             var vect = new Vector(new double[y.Length]);
             for (var i = 1; i <= 13; i++)
             {
-                vect += (mfc.GetParameter(i) - _constants.GetParameter(i)).Value * K(prevH, t, y, i);
+                vect += (eightOrderConstants.GetParameter(i) - _constants.GetParameter(i)).Value * K(prevH, t, y, i);
             }
 
             var rate = Rates.FrobeniusRate(vect);
-            var result = (rate == 0) ? 1 : Math.Pow(Precision / rate, (double) 1 / 8);
+            var factor = (rate == 0) ? 1 : Math.Pow(Precision / rate, (double) 1 / 8);
             // A factor below 1 is returned negated so that CalculateNext rejects the step and
             // retries with h·factor.
-            return (result < 1) ? -result * prevH : result * prevH;
+            return (factor < 1) ? -factor * prevH : factor * prevH;
         }
 
         #endregion
