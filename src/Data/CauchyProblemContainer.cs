@@ -56,7 +56,7 @@ namespace NumericalData.DifferentialEquations.Data
                 StateMessage = "valid";
                 // Выполняем проверку системы на валидность на заданном старте
                 // В случае ошибки в системе ловим исключение и фиксируем сообщение
-                var vector = RightPartsVectorFunction(TimeIntervalStart, StartValues);
+                RightPartsVectorFunction(TimeIntervalStart, StartValues);
             }
             catch(Exception e)
             {
