@@ -12,17 +12,17 @@ namespace NumericalData.DifferentialEquations.Methods.Felberg.Constants
             // four stages.
             _parameters = new[]
                 {
-                    (double) 0, 
-                    (double)0, 
-                    (double) 0, 
-                    (double) 0, 
-                    (double) 0, 
+                    0,
+                    0,
+                    0,
+                    0,
+                    0,
                     (double) 34/105, 
                     (double) 9/35, 
                     (double) 9/35, 
                     (double)9/280, 
                     (double)9/280, 
-                    (double) 0, 
+                    0,
                     (double)41/840, 
                     (double)41/840
                 };

@@ -31,15 +31,15 @@ namespace NumericalData.DifferentialEquations.Methods.Felberg.Constants
             // entries in each row sum to that stage's alpha, e.g. row 3: 1/36 + 1/12 = 1/9.
             _bettas = new[]
                 {
-                    new[] { (double) 0.0 },
+                    new[] { 0.0 },
                     new[] { (double) 2/27 },
                     new[] { (double) 1/36, (double) 1/12 },
-                    new[] { (double) 1/24, (double) 0, (double) 1/8 },
+                    new[] { (double) 1/24, 0, (double) 1/8 },
                     new[] { (double) 5/12, 0.0, (double) -25/16, (double) 25/16 },
                     new[] { (double) 1/20, 0.0, 0.0, (double) 1/4, (double) 1/5 },
                     new[] { (double) -25/108, 0.0, 0.0, (double) 125/108, (double) -65/27, (double) 125/54 },
                     new[] { (double) 31/300, 0.0, 0.0, 0.0, (double) 61/225, (double) -2/9, (double) 13/900 },
-                    new[] { (double) 2, 0.0, 0.0, (double) -53/6, (double) 704/45, (double) -107/9, (double) 67/90, 3 },
+                    new[] { 2, 0.0, 0.0, (double) -53/6, (double) 704/45, (double) -107/9, (double) 67/90, 3 },
                     new[] { (double) -91/108, 0.0, 0.0, (double) 23/108, (double) -976/135, (double) 311/54, (double) -19/60, (double) 17/6, (double) -1/12 },
                     new[] { (double) 2383/4100, 0.0, 0.0, (double) -341/164, (double) 4496/1025, (double) -301/82, (double) 2133/4100, (double) 45/82, (double) 45/164, (double) 18/41 },
                     new[] { (double) 3/205, 0.0, 0.0, 0.0, 0.0, (double) -6/41, (double) -3/205, (double) -3/41, (double) 3/41, (double) 6/41, 0.0 },
